@@ -96,7 +96,7 @@ public class ActionManager : MonoBehaviour
         TransitionManager.Instance.ShowTransition((int)GameManager.Instance.RunTimeData[(int)GameData.DATA_TYPE.DAYS].Value);
         if (GameManager.Instance.GetCurrentValue(GameData.DATA_TYPE.DAYS) == 1)
         {
-            SelfStatementManager.Instance.HandleConfigSelfStatement("Dear friends,/nThank you for your continuous support and companionship! I am thrilled to announce that I will be presenting an electrifying night of music, NIGHT of LIGHT, on February 15, 2024, at 7:00 PM at the City Music Hall. Your support means the world to me, and I look forward to gathering with you at the NIGHT of LIGHT concert! Let's create beautiful memories together and immerse ourselves in the enchanting world of music!");
+            SelfStatementManager.Instance.HandleConfigSelfStatement("Dear friends,\nThank you for your continuous support and companionship! I am thrilled to announce that I will be presenting an electrifying night of music, NIGHT of LIGHT, on February 15, 2024, at 7:00 PM at the City Music Hall. Your support means the world to me, and I look forward to gathering with you at the NIGHT of LIGHT concert! Let's create beautiful memories together and immerse ourselves in the enchanting world of music!");
         }
         //Deal with legacies
         for (int i = 0; i < ActionMadeToday.Count; i++)
