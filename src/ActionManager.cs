@@ -9,7 +9,7 @@ public class ActionManager : MonoBehaviour
 {
     public static ActionManager Instance;
     /// <summary>
-    /// Order matters: the code compares these as ints. Values above DAILY and below DOUBLE_EXPOSURE
+    /// Order matters: the code compares their values. Values above DAILY and below DOUBLE_EXPOSURE
     /// are the declarations, silence and media. Those cost the single daily action point, get a
     /// self statement, and (except declarations and silence) skip the news. Inserting or moving a
     /// value changes which group it falls in.
@@ -106,12 +106,12 @@ public class ActionManager : MonoBehaviour
             {
                 ActionMadeFromDayOne.Add(ActionMadeToday[i]);
                 //self statement manager
-                if ((int)ActionMadeToday[i] > (int)ACTION_TYPE.DAILY && (int)ActionMadeToday[i] < (int)ACTION_TYPE.DOUBLE_EXPOSURE)
+                if (ActionMadeToday[i] > ACTION_TYPE.DAILY && ActionMadeToday[i] < ACTION_TYPE.DOUBLE_EXPOSURE)
                 {
                     SelfStatementManager.Instance.HandleConfigSelfStatement(ActionMadeToday[i]);
                 }
                 //NewsCanvas
-                if ((int)ActionMadeToday[i] == (int)ACTION_TYPE.DONATION || ActionMadeToday[i] == ACTION_TYPE.LEGAL_LETTER || (int)ActionMadeToday[i] > (int)ACTION_TYPE.INTERVIEW)
+                if (ActionMadeToday[i] == ACTION_TYPE.DONATION || ActionMadeToday[i] == ACTION_TYPE.LEGAL_LETTER || ActionMadeToday[i] > ACTION_TYPE.INTERVIEW)
                 {
                     NewsManager.Instance.HandleNewsAdded(ActionMadeToday[i]);
                 }
@@ -178,7 +178,7 @@ public class ActionManager : MonoBehaviour
     /// </summary>
     public void HandleActionMade(ACTION_TYPE type)
     {
-        if ((int)type > (int)ACTION_TYPE.DAILY && (int)type < (int)ACTION_TYPE.DOUBLE_EXPOSURE)
+        if (type > ACTION_TYPE.DAILY && type < ACTION_TYPE.DOUBLE_EXPOSURE)
         {
             if (ActionPointRemain <= 0)
             {
