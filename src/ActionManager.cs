@@ -465,7 +465,7 @@ public class ActionManager : MonoBehaviour
                         if (GetActionMadeCountInHistory(ACTION_TYPE.DOUBLE_EXPOSURE) > 0)
                         {
                             result[(int)GameData.DATA_TYPE.ANGRY_LEVEL].Value += GameManager.Instance.GetCurrentValue(GameData.DATA_TYPE.ANGRY_LEVEL) * 0.2f;
-                            result[(int)GameData.DATA_TYPE.FANS].Value -= GameManager.Instance.GetCurrentValue(GameData.DATA_TYPE.ANGRY_LEVEL) * 1; ;
+                            result[(int)GameData.DATA_TYPE.FANS].Value -= GameManager.Instance.GetCurrentValue(GameData.DATA_TYPE.ANGRY_LEVEL);
                             if (GameManager.Instance.GetCurrentValue(GameData.DATA_TYPE.ANGRY_LEVEL) > 70)
                             {
                                 HasContractTerminationPending = true;
@@ -481,7 +481,7 @@ public class ActionManager : MonoBehaviour
                         if (GetActionMadeCountInHistory(ACTION_TYPE.DECLARATION_INDIRECT) + GetActionMadeCountInHistory(ACTION_TYPE.DECLARATION_KEEP_OFF_TOPIC) > 0)
                         {
                             result[(int)GameData.DATA_TYPE.ANGRY_LEVEL].Value += GameManager.Instance.GetCurrentValue(GameData.DATA_TYPE.ANGRY_LEVEL) * 0.1f;
-                            result[(int)GameData.DATA_TYPE.FANS].Value -= GameManager.Instance.GetCurrentValue(GameData.DATA_TYPE.ANGRY_LEVEL) * 1; ;
+                            result[(int)GameData.DATA_TYPE.FANS].Value -= GameManager.Instance.GetCurrentValue(GameData.DATA_TYPE.ANGRY_LEVEL);
                             if (GameManager.Instance.GetCurrentValue(GameData.DATA_TYPE.ANGRY_LEVEL) > 70)
                             {
                                 HasContractTerminationPending = true;
